@@ -132,9 +132,11 @@ public class Player : MonoBehaviour
                         // Not allowed, reverse random direction.
                         if (!field.AllowMovement((int)target.x, (int)target.z))
                         {
-                            // This last fallback is not checked, so a dead end sends the player
-                            // onto a blocked tile.
                             target = transform.position - randomDirection;
+
+                            // Not allowed either, so this is a dead end: turn back.
+                            if (!field.AllowMovement((int)target.x, (int)target.z))
+                                target = transform.position - MoveDirection;
                         }
                     }
                 }
