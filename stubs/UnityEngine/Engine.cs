@@ -52,7 +52,7 @@ namespace UnityEngine
         {
             foreach (GameObject item in scene)
             {
-                foreach (Component part in item.components.ToArray())
+                foreach (Component part in item.components)
                 {
                     // Only scripts get messages, and Start only the new ones.
                     if (!(part is MonoBehaviour script) || (once && script.started))
