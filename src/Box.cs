@@ -32,7 +32,7 @@ public class Box : MonoBehaviour
                 velocity.y = 0.0f;
 
                 // The box only becomes an obstacle once it lands; while airborne its tile stays
-                // walkable and spawnable.
+                // walkable, though GetRandomTile already passes it by.
                 field.SetBox((int)transform.position.x, (int)transform.position.z);
             }
         }

@@ -153,7 +153,8 @@ public class PlayField : MonoBehaviour
             int x = Random.Range(0, playFieldSize);
             int y = Random.Range(0, playFieldSize);
 
-            if(AllowSpawn(x, y))
+            // A box still falling onto a tile has not marked it yet, so its tile is passed by too.
+            if(AllowSpawn(x, y) && !boxes.Exists(box => (int)box.transform.position.x == x && (int)box.transform.position.z == y))
             {
                 success = true;
                 // Height 10 is the drop height for boxes and stars.

@@ -46,7 +46,7 @@ public class Player : MonoBehaviour
 
             // Check for restart.
             if(restartTimer <= 0.0f)
-            if (Input.GetMouseButtonDown(0) || Input.GetKey(KeyCode.Space) || Input.GetKeyDown(KeyCode.LeftControl) || Input.GetKeyDown(KeyCode.RightControl))
+            if (Input.GetMouseButtonDown(0) || Input.GetKeyDown(KeyCode.Space) || Input.GetKeyDown(KeyCode.LeftControl) || Input.GetKeyDown(KeyCode.RightControl))
             {
                 field.restart();
                 // Field first so the box tiles are cleared before the star picks a free tile.
