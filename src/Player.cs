@@ -180,9 +180,9 @@ public class Player : MonoBehaviour
         GUIStyle style = new GUIStyle();
         style.fontSize = 32;
         style.normal.textColor = new Color(0, 0, 0, 0.25f);
-        GUI.Label(new Rect((int)40, (int)40, 140, (int)24), "Score: " + score, style);
+        GUI.Label(new Rect(40, 40, 140, 24), "Score: " + score, style);
         style.normal.textColor = Color.white;
-        GUI.Label(new Rect((int)40, (int)39, 140, (int)24), "Score: " + score, style);
+        GUI.Label(new Rect(40, 39, 140, 24), "Score: " + score, style);
 
         if(IsDead)
         {
@@ -190,9 +190,9 @@ public class Player : MonoBehaviour
             deathStyle.fontSize = 32;
             deathStyle.normal.textColor = new Color(0, 0, 0, 0.25f);
             deathStyle.alignment = TextAnchor.LowerCenter;
-            GUI.Label(new Rect(Camera.main.pixelWidth/2 - (int)70, (int)Camera.main.pixelHeight / 2 - (int)24, 140, (int)24), "Game Over!", deathStyle);
+            GUI.Label(new Rect(Camera.main.pixelWidth/2 - 70, Camera.main.pixelHeight / 2 - 24, 140, 24), "Game Over!", deathStyle);
             deathStyle.normal.textColor = Color.white;
-            GUI.Label(new Rect(Camera.main.pixelWidth/2 - (int)70, (int)Camera.main.pixelHeight / 2 - (int)24-1, 140, (int)24), "Game Over!", deathStyle);
+            GUI.Label(new Rect(Camera.main.pixelWidth/2 - 70, Camera.main.pixelHeight / 2 - 24-1, 140, 24), "Game Over!", deathStyle);
         }
     }
 }
