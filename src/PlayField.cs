@@ -42,7 +42,7 @@ public class PlayField : MonoBehaviour
                 else
                 {
                     // Ground tile.
-                    GameObject newTile = Instantiate(GroundPrefab, new Vector3(x, -1, y), Quaternion.identity);
+                    Instantiate(GroundPrefab, new Vector3(x, -1, y), Quaternion.identity);
                     playField[x + y * playFieldSize] = 1;
                 }
             }
@@ -53,17 +53,17 @@ public class PlayField : MonoBehaviour
         {
             // Random.Range with int arguments excludes the max, so only 0, 90 and 180 degree turns
             // are ever chosen.
-            GameObject newTile = Instantiate(WallPrefab, new Vector3(x, -1, playFieldSize), Quaternion.Euler(new Vector3(0, Random.Range(0,3) * 360.0f / 4.0f, 0.0f)));
-            GameObject newTile2 = Instantiate(WallPrefab, new Vector3(x, 0, playFieldSize), Quaternion.Euler(new Vector3(0, Random.Range(0,3) * 360.0f / 4.0f, 0.0f)));
+            Instantiate(WallPrefab, new Vector3(x, -1, playFieldSize), Quaternion.Euler(new Vector3(0, Random.Range(0,3) * 360.0f / 4.0f, 0.0f)));
+            Instantiate(WallPrefab, new Vector3(x, 0, playFieldSize), Quaternion.Euler(new Vector3(0, Random.Range(0,3) * 360.0f / 4.0f, 0.0f)));
         }
 
         // One step longer than the field so the side walls also cover the corner at playFieldSize.
         for(int y = 0; y < playFieldSize+1; y++)
         {
-            GameObject newTile = Instantiate(WallPrefab, new Vector3(playFieldSize, -1, y), Quaternion.Euler(new Vector3(0, Random.Range(0,3) * 360.0f / 4.0f, 0.0f)));
-            GameObject newTile2 = Instantiate(WallPrefab, new Vector3(playFieldSize, 0, y), Quaternion.Euler(new Vector3(0, Random.Range(0,3) * 360.0f / 4.0f, 0.0f)));
-            GameObject newTile3 = Instantiate(WallPrefab, new Vector3(-1, -1, y), Quaternion.Euler(new Vector3(0, Random.Range(0,3) * 360.0f / 4.0f, 0.0f)));
-            GameObject newTile4 = Instantiate(WallPrefab, new Vector3(-1, 0, y), Quaternion.Euler(new Vector3(0, Random.Range(0,3) * 360.0f / 4.0f, 0.0f)));
+            Instantiate(WallPrefab, new Vector3(playFieldSize, -1, y), Quaternion.Euler(new Vector3(0, Random.Range(0,3) * 360.0f / 4.0f, 0.0f)));
+            Instantiate(WallPrefab, new Vector3(playFieldSize, 0, y), Quaternion.Euler(new Vector3(0, Random.Range(0,3) * 360.0f / 4.0f, 0.0f)));
+            Instantiate(WallPrefab, new Vector3(-1, -1, y), Quaternion.Euler(new Vector3(0, Random.Range(0,3) * 360.0f / 4.0f, 0.0f)));
+            Instantiate(WallPrefab, new Vector3(-1, 0, y), Quaternion.Euler(new Vector3(0, Random.Range(0,3) * 360.0f / 4.0f, 0.0f)));
         }
 
         // Setup camera.

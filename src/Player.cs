@@ -166,7 +166,7 @@ public class Player : MonoBehaviour
         // Fire when certain inputs are pressed.
         if (Input.GetMouseButtonDown(0) || Input.GetKeyDown(KeyCode.Space) || Input.GetKeyDown(KeyCode.LeftControl) || Input.GetKeyDown(KeyCode.RightControl))
         {
-            GameObject newBullet = Instantiate(BulletPrefab, transform.position - Vector3.up * 0.2f, transform.rotation);
+            Instantiate(BulletPrefab, transform.position - Vector3.up * 0.2f, transform.rotation);
         }
     }
 
