@@ -52,8 +52,8 @@ public class Player : MonoBehaviour
                 // Field first so the box tiles are cleared before the star picks a free tile.
                 star.restart();
 
-                    // Reset state.
-                    transform.position = new Vector3(0, 0, 0);
+                // Reset state.
+                transform.position = new Vector3(0, 0, 0);
                 target = new Vector3(0, 0, 1);
                 ControlDirection = new Vector3(0, 0, 1);
                 MoveDirection = new Vector3(0, 0, 1);
